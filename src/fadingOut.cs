@@ -63,6 +63,7 @@ public class fadingOut : MonoBehaviour
         charSpriteRenderer.enabled = true;
         yield return new WaitForSeconds(waitTime);
         charSpriteRenderer.enabled = false;
+        GameObject.Find("Level Manager").transform.parent = null;
         activateFlash(0.2f);
     }
 
