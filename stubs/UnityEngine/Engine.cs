@@ -85,8 +85,7 @@ namespace UnityEngine
 			if (m == null) return;
 			try
 			{
-				object result = m.Invoke(mb, m.GetParameters().Length == 0 ? null : new[] { arg });
-				if (result is IEnumerator) mb.StartCoroutine((IEnumerator)result);
+				m.Invoke(mb, m.GetParameters().Length == 0 ? null : new[] { arg });
 			}
 			catch (TargetInvocationException e) { LogException(e.InnerException); }
 		}
@@ -260,10 +259,7 @@ namespace UnityEngine
 				for (int j = i + 1; j < colliders.Count; j++)
 				{
 					Collider2D a = colliders[i], b = colliders[j];
-					if (a.gameObject == b.gameObject) continue;
-					Rigidbody2D ra = Body(a.transform), rb = Body(b.transform);
-					if (ra == null && rb == null || ra == rb) continue;
-					if (Collider2D.Overlap(a, b)) now.Add(new KeyValuePair<Collider2D, Collider2D>(a, b));
+					if (a.gameObject != b.gameObject && Collider2D.Overlap(a, b)) now.Add(new KeyValuePair<Collider2D, Collider2D>(a, b));
 				}
 
 			var before = contacts;
@@ -293,16 +289,6 @@ namespace UnityEngine
 		{
 			return ReferenceEquals(p.Key, q.Key) && ReferenceEquals(p.Value, q.Value)
 				|| ReferenceEquals(p.Key, q.Value) && ReferenceEquals(p.Value, q.Key);
-		}
-
-		static Rigidbody2D Body(Transform t)
-		{
-			for (; t != null; t = t.parent)
-			{
-				Rigidbody2D rb = t.gameObject.GetComponent<Rigidbody2D>();
-				if (rb != null) return rb;
-			}
-			return null;
 		}
 
 		// The enabled collider of a live object under a world point, nearest the viewer.
