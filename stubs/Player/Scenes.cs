@@ -295,7 +295,7 @@ static class Scenes
 
 		Tool("fan", 1, -3).AddComponent<Nav_FanTouch>();
 		Range("fanRange", 0, 3, 1);
-		Animated(Draw(Obj("fanAnim", 1, -3, -0.5f), "fanAnim").gameObject);
+		Draw(Obj("fanAnim", 1, -3, -0.5f), "fanAnim");
 
 		var hood = Tool("hood", -3, -3).AddComponent<Nav_Hood>();
 		hood.On = S("On"); hood.Off = hood.GetComponent<SpriteRenderer>().sprite = S("Off");

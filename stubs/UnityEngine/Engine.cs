@@ -132,7 +132,6 @@ namespace UnityEngine
 			object y = co.routine.Current;
 			co.resumeFrame = frame + 1;
 			co.resumeAt = y is WaitForSeconds ? Time.time + ((WaitForSeconds)y).seconds : float.MinValue;
-			co.waitingFor = y as Coroutine;
 		}
 
 		static void RunCoroutines()
@@ -142,7 +141,6 @@ namespace UnityEngine
 				if (co.done) continue;
 				if (co.owner.destroyed || co.owner.gameObject.destroyed) { co.done = true; continue; }
 				if (frame < co.resumeFrame || Time.time < co.resumeAt - 1e-4f) continue;
-				if (co.waitingFor != null && !co.waitingFor.done) continue;
 				Advance(co);
 			}
 			coroutines.RemoveAll(c => c.done);

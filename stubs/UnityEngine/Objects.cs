@@ -136,7 +136,7 @@ namespace UnityEngine
 			copy.transform.CopyFrom(transform, map);
 			if (parent != null) copy.transform.SetParent(parent);
 			foreach (Transform child in transform.children.ToList())
-				child.gameObject.CloneTree(copy.transform, map).transform.localPosition = child.localPosition;
+				child.gameObject.CloneTree(copy.transform, map);
 			return copy;
 		}
 
@@ -215,7 +215,6 @@ namespace UnityEngine
 		internal bool done;
 		internal float resumeAt;
 		internal int resumeFrame;
-		internal Coroutine waitingFor;
 	}
 
 	public sealed class WaitForSeconds : YieldInstruction

@@ -90,7 +90,9 @@ public class Jobs : Play
 		Run("tap 1");
 		Assert.Equal(3, Count("emptyBone(Clone)"));
 
-		Run("tap Pref_PIBLauncher", "wait 10");
+		Run("tap Pref_PIBLauncher", "tap Pref_PIBLauncher");
+		Assert.Equal(1, Count("PIB(Clone)"));
+		Run("wait 10");
 		Assert.Equal(3, Count("collectedBone(Clone)"));
 		Assert.Equal(0, Count("emptyBone(Clone)"));
 		Assert.NotNull(Find("Celebrate(Clone)"));
