@@ -1,4 +1,4 @@
-// The player's console: one command a line from standard input until `quit` or the end of input.
+// The player (stand-in for the Unity host), its console: one command a line from standard input until `quit` or the end of input.
 using System;
 
 static class Program
