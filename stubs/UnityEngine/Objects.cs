@@ -62,13 +62,7 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }
 
-		public GameObject(string name)
-		{
-			this.name = name;
-			transform = new Transform();
-			Attach(transform);
-			Engine.Register(this);
-		}
+		public GameObject(string name) : this(name, false) { }
 
 		internal GameObject(string name, bool prefab)
 		{
