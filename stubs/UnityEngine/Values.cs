@@ -117,24 +117,17 @@ namespace UnityEngine
 	{
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 
-		// A critically damped spring that reaches the target in about smoothTime.
+		// Moves a share of the way to the target each frame (the scaled delta time over half the
+		// smooth time, at most all of it), so it is nearly there after the smooth time and never
+		// passes it; the velocity is left at what it moved per second.
 		public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime)
 		{
 			float dt = Time.deltaTime;
-			smoothTime = Math.Max(0.0001f, smoothTime);
-			float omega = 2f / smoothTime;
-			float x = omega * dt;
-			float exp = 1f / (1f + x + 0.48f * x * x + 0.235f * x * x * x);
-			float change = current - target;
-			float temp = (currentVelocity + omega * change) * dt;
-			currentVelocity = (currentVelocity - omega * temp) * exp;
-			float output = target + (change + temp) * exp;
-			if ((target - current > 0f) == (output > target))
-			{
-				output = target;
-				currentVelocity = dt > 0 ? (output - target) / dt : 0;
-			}
-			return output;
+			currentVelocity = 0;
+			if (dt <= 0) return current;
+			float step = (target - current) * Math.Min(1f, 2f * dt / smoothTime);
+			currentVelocity = step / dt;
+			return current + step;
 		}
 	}
 
