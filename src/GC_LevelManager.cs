@@ -434,6 +434,7 @@ public class GC_LevelManager : MonoBehaviour
             if (Application.loadedLevelName == "Start_Menu")
             {
                 quitFlag = true;
+                quitTimer = 0.333f;
                 Camera.main.transform.position = new Vector3(40.6f, 0.7f, -10f);
                 GameObject.Find("yes").GetComponent<Animator>().enabled = true;
                 GameObject.Find("no").GetComponent<Animator>().enabled = true;
@@ -813,10 +814,9 @@ public class GC_LevelManager : MonoBehaviour
 
         string nextLevel = keyList[indexOfNextLevel] + "_Unlocked";
 
-        // Index 25 is HLevel_26, so completing any level from HLevel_26 onward unlocks nothing
-        // further. Indexing happens before this check, so from a menu key past the end it throws
-        // first.
-        if (indexOfNextLevel <= 25)
+        // Index 29 is HLevel_30, the last level, so completing HLevel_30 unlocks nothing further.
+        // Indexing happens before this check, so from a menu key past the end it throws first.
+        if (indexOfNextLevel <= 29)
         {
             levelName = keyList[indexOfNextLevel];
 

@@ -96,9 +96,9 @@ public class GC_TransitionMenu : MonoBehaviour
 
 
 		collectedBones = GC_LevelManager.lvlManager.CurrBones;
-		// With zero bones the coroutine is not started, so bonesDisplayed stays false and the
-		// counting in Update never runs.
-		if(collectedBones>0)StartCoroutine(ShowBones(collectedBones));
+		// The coroutine runs with zero bones too, so bonesDisplayed is set and the counting in
+		// Update runs for the bonus alone.
+		StartCoroutine(ShowBones(collectedBones));
 
 		maxDuration = 60;
 		
@@ -220,7 +220,7 @@ public class GC_TransitionMenu : MonoBehaviour
 			counted = true; 
 			}
 
-		else if(counted)
+		else if(counted || bonus==0)
 		{
 			// Writes the exact bonus and final score, since the 50-point steps shown above stop
 			// below the bonus.

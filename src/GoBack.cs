@@ -32,9 +32,8 @@ public class GoBack : MonoBehaviour
             
         }
         
-        // This runs on every frame the pointer is over the button, so a paused game resumes even
-        // without a click.
-        if (Time.timeScale == 0)
+        // A click on the button resumes a paused game; the pointer merely over it does not.
+        if (Input.GetMouseButtonDown(0) && Time.timeScale == 0)
         {
             Time.timeScale = 1;
         }

@@ -72,7 +72,7 @@ public class Nav_FanTouch : MonoBehaviour {
 			
 			
 			
-			if(touched&&Input.touches[fingerId].phase == TouchPhase.Ended)
+			if(touched&&(Input.touches[fingerId].phase == TouchPhase.Ended || Input.touches[fingerId].phase == TouchPhase.Canceled))
 			{
 				GameObject.Find(gameObject.name+"Range").GetComponent<BoxCollider2D>().enabled=false;
 				GameObject.Find(gameObject.name+"Range").GetComponent<SpriteRenderer>().enabled=false;

@@ -92,7 +92,7 @@ public class Nav_Hood : MonoBehaviour {
 			{
 				// On release the collider, sprite, sound and effect all switch to the off state
 				// together.
-				if(Input.GetTouch(fingerId).phase == TouchPhase.Ended)
+				if(Input.GetTouch(fingerId).phase == TouchPhase.Ended || Input.GetTouch(fingerId).phase == TouchPhase.Canceled)
 				{
 					GameObject.Find(gameObject.name+"Range").GetComponent<BoxCollider2D>().enabled=false;
 					gameObject.GetComponent<SpriteRenderer>().sprite=Off;

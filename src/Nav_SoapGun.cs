@@ -96,7 +96,7 @@ public class Nav_SoapGun : MonoBehaviour {
 
 		//If release finger, stop releasing bubble
 		if(touched){
-			if(Input.GetTouch(fingerId).phase == TouchPhase.Ended){
+			if(Input.GetTouch(fingerId).phase == TouchPhase.Ended || Input.GetTouch(fingerId).phase == TouchPhase.Canceled){
 				audio.Stop();
 				touched = false;
 			}

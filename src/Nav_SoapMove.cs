@@ -20,10 +20,10 @@ public class Nav_SoapMove : MonoBehaviour {
 		onSoap = false;
 	}
 	
-	// Update is called once per frame
-	void Update () {
+	// FixedUpdate is called once per physics step
+	void FixedUpdate () {
 		if(onSoap && PIB){
-			// Velocity is added every frame, so the push builds up faster at higher frame rates.
+			// Velocity is added every physics step, so the push does not depend on the frame rate.
 			PIB.rigidbody2D.velocity += new Vector2(vRight,vUp) * Direction;
 		}
 	}
@@ -38,8 +38,8 @@ public class Nav_SoapMove : MonoBehaviour {
 
 	//Stop test for collision
 	void OnCollisionExit2D(Collision2D other){
-		// Only the last bubble that entered is tracked, and any bubble leaving stops the push.
-		if(other.gameObject.tag == "Bubble"){
+		// Only the last bubble that entered is tracked, and only its leaving stops the push.
+		if(other.gameObject == PIB){
 			onSoap = false;
 		}
 	}

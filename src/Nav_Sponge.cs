@@ -57,8 +57,9 @@ public class Nav_Sponge : MonoBehaviour {
 				//Return back opacity to 100% 
 				GameObject.Find(name + "Soap").GetComponent<SpriteRenderer>().color = new Color(1.0f,1.0f,1.0f,1.0f);
 
-				//Disable soap blob from view
+				//Disable soap blob from view, and its collider with it
 				GameObject.Find(name + "Soap").GetComponent<SpriteRenderer>().enabled = false;
+				GameObject.Find(name + "Soap").GetComponent<BoxCollider2D>().enabled = false;
 				
 				faded = false;
 				squeezed = false;
@@ -87,6 +88,12 @@ public class Nav_Sponge : MonoBehaviour {
 			if(hit && hit.collider.gameObject.name == name){
 				fingerId = touchId;
 				touched = true;
+
+				//Stop a fade still running and show the soap whole again
+				squeezed = false;
+				OpacityTimer = 4.0f;
+				alpha = 1.0f;
+				GameObject.Find(name + "Soap").GetComponent<SpriteRenderer>().color = new Color(1.0f,1.0f,1.0f,1.0f);
 
 				//Bring out the soap blob and enable the collider to allow rigid body action
 				newScale = GameObject.Find(name + "Soap").transform.localScale;
@@ -134,7 +141,7 @@ public class Nav_Sponge : MonoBehaviour {
 	
 		//Release Soap
 		if(touched){
-			if(Input.GetTouch(fingerId).phase == TouchPhase.Ended){
+			if(Input.GetTouch(fingerId).phase == TouchPhase.Ended || Input.GetTouch(fingerId).phase == TouchPhase.Canceled){
 				//Stop the action
 				touched = false;
 

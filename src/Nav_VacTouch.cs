@@ -77,7 +77,7 @@ public class Nav_VacTouch : MonoBehaviour {
 		if(touched){
 			// On release, the collider, sprite, sound and dust effect are all switched back
 			// together, so the vac cannot stay half on.
-			if(Input.GetTouch(fingerId).phase == TouchPhase.Ended){
+			if(Input.GetTouch(fingerId).phase == TouchPhase.Ended || Input.GetTouch(fingerId).phase == TouchPhase.Canceled){
 				//Disable the collider
 				GameObject.Find(name + "Range").GetComponent<BoxCollider2D>().enabled = false;
 				

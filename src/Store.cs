@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Store screen script that mirrors the saved coin balance and power-up counts into GUI texts and
-/// tints each item icon by affordability every physics step.
+/// tints each item icon by affordability every frame.
 /// </summary>
 public class Store : MonoBehaviour {
 	private int destroyCost=150;
@@ -83,13 +83,13 @@ public class Store : MonoBehaviour {
 		
 	}
 	
-	void FixedUpdate() {
+	void Update() {
 				// When health is used up and coins are under 100, the balance is raised back to
 				// 100, so it never stays below 100 in that state.
 				if (GC_LevelManager.lvlManager.HealthIndicator <= 0 && PlayerPrefs.GetInt ("Coins") < 100) {
 						PlayerPrefs.SetInt ("Coins", 100);
 				}
-		// The icons and counters are redrawn every step, so purchases made by the per-item scripts
+		// The icons and counters are redrawn every frame, so purchases made by the per-item scripts
 		// show up without any extra signalling.
 		demtIcons ();
 		GameObject.Find ("totalCoins").guiText.text = "" + PlayerPrefs.GetInt ("Coins");

@@ -16,24 +16,27 @@ public class healthBone : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs every frame. All hints are switched off first and come back only at zero health, so
-    /// they animate only while health is empty.
+    /// Runs every frame. All hints are switched off while health is above zero and come back at
+    /// zero health, where they are left on, so they animate only while health is empty.
     /// </summary>
     void checkHealth() {
 
         int health = GC_LevelManager.lvlManager.HealthIndicator;
         print("health  " + health);
 
-        GetComponent<Animator>().enabled = false;
-        // Uses the hand2 hint when the scene has one, otherwise the store button.
-        if (GameObject.Find("hand2") != null)
+        if (health > 0)
         {
-            GameObject.Find("hand2").GetComponent<Animator>().enabled = false;
-            GameObject.Find("hand2").GetComponent<SpriteRenderer>().enabled = false;
-        }
-        else
-        {
-            GameObject.Find("store").GetComponent<Animator>().enabled = false;
+            GetComponent<Animator>().enabled = false;
+            // Uses the hand2 hint when the scene has one, otherwise the store button.
+            if (GameObject.Find("hand2") != null)
+            {
+                GameObject.Find("hand2").GetComponent<Animator>().enabled = false;
+                GameObject.Find("hand2").GetComponent<SpriteRenderer>().enabled = false;
+            }
+            else
+            {
+                GameObject.Find("store").GetComponent<Animator>().enabled = false;
+            }
         }
 
         // The bands are: 60 and above full, 40–59 seventy, 20–39 fifty, 1–19 twenty, 0 or below

@@ -10,6 +10,7 @@ public class pogoJump : MonoBehaviour {
 	private float jumpingTime;
 	private bool animationOn;
 	private bool jumped;
+	private int stopsPending;
 	public float speed;
 	public float jumpDuration;
 	
@@ -42,8 +43,9 @@ public class pogoJump : MonoBehaviour {
 		}
 		if(animationOn)
 		{
-			// This starts a new 0.4 s stop coroutine on every physics step while animationOn is
-			// true, so several can be running at once.
+			// One 0.4 s stop coroutine a landing; only the last one pending turns the animation off.
+			animationOn = false;
+			stopsPending++;
 			StartCoroutine(StopJumpAnimation());
 		}
 	}
@@ -62,7 +64,7 @@ public class pogoJump : MonoBehaviour {
 	IEnumerator StopJumpAnimation()
 	{
 		yield return new WaitForSeconds(0.4f);
-		GetComponent<Animator>().enabled = false;		
-		animationOn = false;
+		stopsPending--;
+		if(stopsPending == 0) GetComponent<Animator>().enabled = false;		
 	}
 }

@@ -103,6 +103,10 @@ public class Jobs : Play
 		Assert.Equal(1, PlayerPrefs.GetInt("HLevel_2_Unlocked"));
 		Assert.Equal(3, PlayerPrefs.GetInt("HLevel_1"));
 		Assert.Equal(75, Manager.HealthIndicator);
+
+		PlayerPrefs.SetInt("HLevel_27_Unlocked", 0);
+		Run("tap LevelsMenu", "tap 26", "tap Pref_PIBLauncher", "wait 11.5");
+		Assert.Equal(1, PlayerPrefs.GetInt("HLevel_27_Unlocked"));
 	}
 
 	[Fact]
@@ -211,6 +215,15 @@ public class Jobs : Play
 		}
 		Assert.Equal("Off", Sprite("vacuum").sprite.name);
 		Assert.False(Sprite("hoodEffect").enabled);
+
+		// A touch that the system cancels lets go of the tool as a lifted one does.
+		foreach (string tool in new[] { "fan", "hood", "vacuum", "Bubble Generator" })
+		{
+			Press(tool);
+			Release(TouchPhase.Canceled);
+			Run("wait 0.1");
+			Assert.False(Find(tool).GetComponents<AudioSource>()[0].isPlaying);
+		}
 	}
 
 	[Fact]
@@ -234,8 +247,12 @@ public class Jobs : Play
 		Assert.Equal(2, Find("spongeSoap").transform.localScale.x, 1);
 		Run("wait 4.3");
 		Assert.True(Sprite("spongeSoap").color.a < 1);
-		Run("wait 1");
+		Run("hold sponge 1");
+		Assert.True(Sprite("spongeSoap").enabled);
+		Assert.Equal(1, Sprite("spongeSoap").color.a);
+		Run("wait 5");
 		Assert.False(Sprite("spongeSoap").enabled);
+		Assert.False(Find("spongeSoap").GetComponent<BoxCollider2D>().enabled);
 		Assert.Equal(1, Find("spongeSoap").transform.localScale.x);
 
 		Input.mousePresent = true;

@@ -67,9 +67,9 @@ public abstract class Play : IDisposable
 		Input.current = new[] { new Touch { position = at, phase = TouchPhase.Stationary } };
 	}
 
-	protected static void Release()
+	protected static void Release(TouchPhase phase = TouchPhase.Ended)
 	{
-		Input.current = new[] { new Touch { position = Input.current[0].position, phase = TouchPhase.Ended } };
+		Input.current = new[] { new Touch { position = Input.current[0].position, phase = phase } };
 		Engine.Step();
 		Input.current = new Touch[0];
 	}

@@ -25,7 +25,7 @@ public class Rules : Play
 		Run();
 		Results("HLevel_3", 2, 75, true);
 		Assert.Equal("4000", Text("GUI Points"));
-		Assert.Equal("", Text("GUI Bonus"));
+		Assert.Equal("+0", Text("GUI Bonus"));
 		Assert.Equal(49, PlayerPrefs.GetInt("Coins"));
 		Results("HLevel_3", 2, 75, true);
 		Assert.Equal(49, PlayerPrefs.GetInt("Coins"));
