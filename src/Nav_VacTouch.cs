@@ -31,12 +31,12 @@ public class Nav_VacTouch : MonoBehaviour {
 			RaycastHit2D hit = new RaycastHit2D();
 			
 			if((Input.touchCount > 1 && Input.touches[1].phase == TouchPhase.Began)){
-				touch = Camera.main.ScreenPointToRay((Vector3)Input.GetTouch(1).position);
+				touch = Camera.main.ScreenPointToRay(Input.GetTouch(1).position);
 				hit = Physics2D.GetRayIntersection(touch);
 				touchId = 1;
 			}
 			else if (Input.touches[0].phase == TouchPhase.Began){
-				touch = Camera.main.ScreenPointToRay((Vector3)Input.GetTouch(0).position);
+				touch = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
 				hit = Physics2D.GetRayIntersection(touch);
 				touchId = 0;
 			}
