@@ -356,8 +356,6 @@ public class GC_TransitionMenu : MonoBehaviour
 	/// </summary>
 	IEnumerator ShowBones(int nBones)
 	{
-		AudioSource[] bones = GetComponents<AudioSource>();
-		
 		yield return new WaitForSeconds (0.4f);
 
 		int iBones = 0;

@@ -108,7 +108,6 @@ public class Store : MonoBehaviour {
 								hit = Physics2D.GetRayIntersection (ray);
 						}
 						if (hit) {
-					int Balance = PlayerPrefs.GetInt ("Coins");
 								// Item cases do nothing here, because buying is handled by each
 								// item's own OnMouseOver script.
 								switch (hit.collider.gameObject.name) {
