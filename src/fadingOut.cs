@@ -43,7 +43,7 @@ public class fadingOut : MonoBehaviour
         spriteRenderer = GetComponent<SpriteRenderer>();
         spriteRenderer.enabled = true;
         fadeWork = true;
-        StartCoroutine(reply(time));
+        StartCoroutine(replay(time));
     }
 
     // Update is called once per frame
@@ -67,7 +67,7 @@ public class fadingOut : MonoBehaviour
         activateFlash(0.2f);
     }
 
-    private IEnumerator reply(float waitTime)
+    private IEnumerator replay(float waitTime)
     {
         // The level replays after waitTime whether or not the fade has reached zero.
         yield return new WaitForSeconds(waitTime);
